@@ -81,7 +81,7 @@ public class DataManager:BaseDataManager
 	}
 	public bool isLevelActive (int levelNormal)
 	{
-		return true;
+		return isLevelActive(levelNormal/levelsPerPack,levelNormal%levelsPerPack);
 	}
 	public bool isLevelActive (int pack,int level)
 	{
@@ -91,8 +91,7 @@ public class DataManager:BaseDataManager
 	public void setLastLevel()
 	{
 
-		// Searches from the highest pack; only the highest active pack is scanned, because the
-		// outer break follows it.
+		// Searches from the highest pack; the search ends at the first unlocked level found.
 		for(int i=maxPacks-1; i>=0; i--)
 		{
 			if(isPackActive(i))
@@ -103,10 +102,9 @@ public class DataManager:BaseDataManager
 					{
 						currentPack = i;
 						currentLevel = j;
-						break;
+						return;
 					}
 				}
-				break;
 			}
 		}
 	}

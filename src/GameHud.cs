@@ -150,6 +150,8 @@ public class GameHud : CustomUnitySingleton<GameHud>
     
     public void continueLevelFromFail()
     {
+        UserInterface.Instance.setNewBasePanel(hudPanel);
+        startGame();
     }
 
     public void winGame()

@@ -28,7 +28,7 @@ public class LevelSelect : MonoBehaviour
 
                     for (int j = 0; j < t.elementsList.Count; j++)
                     {
-                        int level = i * 3 + j;
+                        int level = i * DataManager.levelsPerPack + j;
                         t.elementsList[j].GetComponent<LevelButton>().setButton(level, clickLevel);
                     }
                 }
@@ -38,6 +38,8 @@ public class LevelSelect : MonoBehaviour
     public void clickLevel(int index)
     {
         DataManager dm = DataManager.Instance;
+        currentPack = index / DataManager.levelsPerPack;
+        index = index % DataManager.levelsPerPack;
         if (dm.isLevelActive(currentPack, index))
         {
             dm.currentLevel = index;
@@ -60,7 +62,7 @@ public class LevelSelect : MonoBehaviour
 
     public void SetLastLevel()
     {
-        DataManager.Instance.currentLevel = DataManager.Instance.persistentObject.lastActiveLvl;
+        DataManager.Instance.setLastLevel();
         UserInterface.Instance.changeScreen(ScreenName.Garage);
     }
 }

@@ -1,0 +1,4 @@
+public class BaseDataManager : CustomUnitySingletonPersistent<BaseDataManager>
+{
+	public PersistentObjectData persistentObject = new PersistentObjectData();
+}

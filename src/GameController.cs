@@ -1,0 +1,5 @@
+public class GameController : CustomUnitySingleton<GameController>
+{
+	public float throttle;
+	public float reverse;
+}

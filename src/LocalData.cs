@@ -1,0 +1,4 @@
+public class LocalData
+{
+	public int gameUpdateLevel;
+}

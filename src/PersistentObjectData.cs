@@ -1,0 +1,19 @@
+public class PersistentObjectData
+{
+	public int diamonds;
+	// One slot past the last level: winning the last level unlocks the slot after it.
+	public bool[] unlockLevels;
+	public int[] starsLevels;
+
+	public PersistentObjectData()
+	{
+		resetProgress();
+	}
+
+	public void resetProgress()
+	{
+		unlockLevels = new bool[DataManager.globablTotalLevels+1];
+		starsLevels = new int[DataManager.globablTotalLevels+1];
+		unlockLevels[0] = true;
+	}
+}

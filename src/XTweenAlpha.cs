@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class XTweenAlpha : MonoBehaviour
+{
+	public float value;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class XTweenColor : MonoBehaviour
+{
+	public Color value;
+}
