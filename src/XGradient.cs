@@ -70,9 +70,17 @@ public class XGradient : BaseMeshEffect
         }
 	}
 	
-	// We do not modify any mesh vertices in this implementation.
-	// To conform to the BaseMeshEffect interface We need to implement
-	// the ModifyMesh method but simply return with no action.
+	// The UI calls this each time it rebuilds the element's mesh: the gradient is applied to its vertices.
+	public override void ModifyMesh(VertexHelper vh)
+	{
+		List<UIVertex> vertexList = new List<UIVertex>();
+		vh.GetUIVertexStream(vertexList);
+		ModifyVertices(vertexList);
+		vh.Clear();
+		vh.AddUIVertexTriangleStream(vertexList);
+	}
+
+	// The Mesh overload is not used: it returns with no action.
 	public override void ModifyMesh(Mesh mesh)
 	{
 		

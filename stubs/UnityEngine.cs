@@ -156,7 +156,17 @@ namespace UnityEngine.UI
 	public abstract class BaseMeshEffect : MonoBehaviour
 	{
 		public bool IsActive() { return enabled && gameObject.activeSelf; }
-		public abstract void ModifyMesh(Mesh mesh);
+		public virtual void ModifyMesh(Mesh mesh) { }
+		public abstract void ModifyMesh(VertexHelper vh);
+	}
+
+	// The vertices of a UI element's mesh, as triangles.
+	public class VertexHelper
+	{
+		private List<UIVertex> vertices = new List<UIVertex>();
+		public void GetUIVertexStream(List<UIVertex> stream) { stream.Clear(); stream.AddRange(vertices); }
+		public void Clear() { vertices.Clear(); }
+		public void AddUIVertexTriangleStream(List<UIVertex> stream) { vertices.AddRange(stream); }
 	}
 }
 

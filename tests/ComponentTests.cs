@@ -37,19 +37,19 @@ public class ComponentTests
 		Assert.Equal(new[] { false, true, false }, Array.ConvertAll(item.icon.images, i => i.activeSelf));
 	}
 
-	static List<UIVertex> vertices()
+	// The UI hands the element's vertices to the effect as it rebuilds the mesh.
+	static List<(int, int, int)> paint(XGradient gradient)
 	{
 		List<UIVertex> list = new List<UIVertex>();
 		foreach (float y in new[] { -20f, 20f, 10f })
 		{
 			list.Add(new UIVertex { position = new Vector3(0, y, 0) });
 		}
-		return list;
-	}
-
-	static List<(int, int, int)> colours(List<UIVertex> vertices)
-	{
-		return vertices.ConvertAll(v => ((int)v.color.r, (int)v.color.g, (int)v.color.a));
+		VertexHelper vh = new VertexHelper();
+		vh.AddUIVertexTriangleStream(list);
+		gradient.ModifyMesh(vh);
+		vh.GetUIVertexStream(list);
+		return list.ConvertAll(v => ((int)v.color.r, (int)v.color.g, (int)v.color.a));
 	}
 
 	[Fact]
@@ -57,18 +57,13 @@ public class ComponentTests
 	{
 		GameObject o = new GameObject();
 		XGradient gradient = o.AddComponent<XGradient>();
-		List<UIVertex> v = vertices();
-		gradient.ModifyVertices(v);
-		Assert.Equal(new[] { (0, 0, 255), (255, 255, 255), (191, 191, 255) }, colours(v));
+		Assert.Equal(new[] { (0, 0, 255), (255, 255, 255), (191, 191, 255) }, paint(gradient));
 
 		o.AddComponent<XTweenColor>().value = new Color(0, 1, 0);
 		o.AddComponent<XTweenAlpha>().value = 0.5f;
-		gradient.ModifyVertices(v);
-		Assert.Equal(new[] { (0, 0, 128), (0, 255, 128), (0, 191, 128) }, colours(v));
+		Assert.Equal(new[] { (0, 0, 128), (0, 255, 128), (0, 191, 128) }, paint(gradient));
 
 		gradient.enabled = false;
-		v = vertices();
-		gradient.ModifyVertices(v);
-		Assert.Equal(new[] { (0, 0, 0), (0, 0, 0), (0, 0, 0) }, colours(v));
+		Assert.Equal(new[] { (0, 0, 0), (0, 0, 0), (0, 0, 0) }, paint(gradient));
 	}
 }
