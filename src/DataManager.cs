@@ -8,7 +8,7 @@ public class DataManager:BaseDataManager
 
 	public const int globalMaxPacks = 3;
 	public const int levelsPerPack = 8;
-	public const int globablTotalLevels = globalMaxPacks*levelsPerPack;
+	public const int globalTotalLevels = globalMaxPacks*levelsPerPack;
 
 	/// <summary>
 	/// Two packs plus gameUpdateLevel, clamped to 0..3; update level 0 gives 2 packs and 16 levels.

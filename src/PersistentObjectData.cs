@@ -12,8 +12,8 @@ public class PersistentObjectData
 
 	public void resetProgress()
 	{
-		unlockLevels = new bool[DataManager.globablTotalLevels+1];
-		starsLevels = new int[DataManager.globablTotalLevels+1];
+		unlockLevels = new bool[DataManager.globalTotalLevels+1];
+		starsLevels = new int[DataManager.globalTotalLevels+1];
 		unlockLevels[0] = true;
 	}
 }
