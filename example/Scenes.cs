@@ -27,11 +27,11 @@ public class Scenes
 		// The title screen's level select: 3 packs of 8 level buttons.
 		levelSelect = ui.levelSelect.AddComponent<LevelSelect>();
 		levelSelect.packsTable = make(ui.levelSelect).AddComponent<UIDynamicTable>();
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < DataManager.globalMaxPacks; i++)
 		{
 			GameObject pack = make(levelSelect.packsTable.gameObject);
 			pack.AddComponent<UIDynamicTable>();
-			for (int j = 0; j < 8; j++)
+			for (int j = 0; j < DataManager.levelsPerPack; j++)
 			{
 				levelButton(pack);
 			}
@@ -56,7 +56,7 @@ public class Scenes
 
 	public LevelButton button(int level)
 	{
-		return levelSelect.packsTable.transform.GetChild(level / 8).GetChild(level % 8).GetComponent<LevelButton>();
+		return levelSelect.packsTable.transform.GetChild(level / DataManager.levelsPerPack).GetChild(level % DataManager.levelsPerPack).GetComponent<LevelButton>();
 	}
 
 	public static int starsLit(LevelButton button)

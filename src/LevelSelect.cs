@@ -10,13 +10,13 @@ public class LevelSelect : MonoBehaviour
     void OnEnable()
     {
         // Set the counts before binding the buttons, three packs of eight.
-        packsTable.number = 3;
+        packsTable.number = DataManager.globalMaxPacks;
 
         for (int i = 0; i < packsTable.elementsList.Count; i++)
         {
             UIDynamicTable t = packsTable.elementsList[i].GetComponent<UIDynamicTable>();
 
-            t.number = 8;
+            t.number = DataManager.levelsPerPack;
         }
 
         // Buttons are bound only after local data has loaded.
