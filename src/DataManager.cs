@@ -16,7 +16,7 @@ public class DataManager:BaseDataManager
 	public int maxPacks{get{return Mathf.Clamp(2+LocalDataManager.Instance.localData.gameUpdateLevel,0,globalMaxPacks);}}
 	public int totalLevels{get{return maxPacks*levelsPerPack;}}
 
-	public PersistentObjectData persistentObject{get{return base.persistentObject as PersistentObjectData;}}
+	public PersistentObjectData persistentObject{get{return base.persistentObject;}}
 
 	public int maxHealth{get{return 3;}}
 

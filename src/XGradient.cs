@@ -20,16 +20,16 @@ public class XGradient : BaseMeshEffect
 		// When an XTweenColor is attached, its value replaces topColor on every pass, so the
 		// stored top colour follows it.
 		if (this.GetComponent<XTweenColor>() != null) {
-			topColor = (Color32) this.GetComponent<XTweenColor> ().value;
+			topColor = this.GetComponent<XTweenColor> ().value;
 		}
 		// XTweenAlpha's value overrides the alpha of both ends before the lerp uses them.
 		if (this.GetComponent<XTweenAlpha>() != null) {
-			Color c = (Color) topColor;
+			Color c = topColor;
 			c.a = this.GetComponent<XTweenAlpha> ().value;
-			topColor = (Color32) c;
-			c = (Color) bottomColor;
+			topColor = c;
+			c = bottomColor;
 			c.a = this.GetComponent<XTweenAlpha> ().value;
-			bottomColor = (Color32) c;
+			bottomColor = c;
 		}
         // We want to apply the vertical gradient to the vertices.
         if (!IsActive())
